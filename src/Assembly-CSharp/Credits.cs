@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Credits : MonoBehaviour
+{
+	private void Start()
+	{
+		Cursor.lockState = CursorLockMode.None;
+	}
+}
