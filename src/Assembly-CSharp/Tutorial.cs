@@ -11,4 +11,9 @@ public class Tutorial : MonoBehaviour
 		istruction1.SetActive(value: false);
 		istruction2.SetActive(value: true);
 	}
+
+	private void Activate1()
+	{
+		istruction2.SetActive(value: false);
+	}
 }
