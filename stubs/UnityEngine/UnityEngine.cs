@@ -201,12 +201,9 @@ public class Transform : Component
 	public void Translate(float x, float y, float z) => Translate(new(x, y, z));
 }
 
-// A sphere.
 public class Collider : Component
 {
 	public bool enabled = true, isTrigger;
-
-	public float radius = 0.5f;
 }
 
 public class CapsuleCollider : Collider;
@@ -245,6 +242,9 @@ public class AudioSource : Component
 
 public static class Physics
 {
+	// Every collider is a sphere.
+	const float Radius = 0.5f;
+
 	static HashSet<(Collider, Collider)> touching = new();
 
 	static List<Collider> colliders => Object.Live<Collider>().FindAll(c => c.enabled);
@@ -259,7 +259,7 @@ public static class Physics
 	static float Entry(Collider c, Vector3 origin, N.Vector3 direction)
 	{
 		N.Vector3 to = c.transform.position - origin, d = N.Vector3.Normalize(direction);
-		return N.Vector3.Dot(to, d) - MathF.Sqrt(c.radius * c.radius - (to - N.Vector3.Dot(to, d) * d).LengthSquared());
+		return N.Vector3.Dot(to, d) - MathF.Sqrt(Radius * Radius - (to - N.Vector3.Dot(to, d) * d).LengthSquared());
 	}
 
 	internal static void Step()
@@ -267,7 +267,7 @@ public static class Physics
 		Object.Live<Rigidbody>().ForEach(body => body.transform.localPosition += body.velocity * Time.deltaTime);
 		var was = touching;
 		var all = colliders;
-		touching = all.SelectMany(a => all.Where(b => a.gameObject != b.gameObject && N.Vector3.Distance(a.transform.position, b.transform.position) < a.radius + b.radius), (a, b) => (a, b)).ToHashSet();
+		touching = all.SelectMany(a => all.Where(b => a.gameObject != b.gameObject && N.Vector3.Distance(a.transform.position, b.transform.position) < 2f * Radius), (a, b) => (a, b)).ToHashSet();
 		foreach (var (a, b) in touching.Except(was))
 		{
 			a.gameObject.Call(a.isTrigger || b.isTrigger ? "OnTriggerEnter" : "OnCollisionEnter", new Collision(b.gameObject));
