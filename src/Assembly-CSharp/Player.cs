@@ -52,12 +52,12 @@ public class Player : MonoBehaviour
 
 	private void Update()
 	{
-		float num = Input.GetAxisRaw("Vertical") * speed;
-		float num2 = Input.GetAxisRaw("Horizontal") * speed;
-		float axisRaw = Input.GetAxisRaw("Mouse X");
-		float num3 = 0f - Input.GetAxisRaw("Mouse Y");
+		float vertical = Input.GetAxisRaw("Vertical") * speed;
+		float horizontal = Input.GetAxisRaw("Horizontal") * speed;
+		float mouseX = Input.GetAxisRaw("Mouse X");
+		float mouseY = -Input.GetAxisRaw("Mouse Y");
 
-		if(num != 0 || num2 != 0){
+		if(vertical != 0 || horizontal != 0){
 			slowDownFactor = 1f;
 			source.pitch = 1f;
 		}
@@ -70,18 +70,16 @@ public class Player : MonoBehaviour
 		Time.fixedDeltaTime = Time.timeScale * 0.02f;
 		myTimeScale = 1f / slowDownFactor;
 		myDelta = Time.deltaTime * myTimeScale;
-		num *= myDelta;
-		num2 *= myDelta;
-		rotY += axisRaw * mouseSensitivity * myDelta;
-		rotX += num3 * mouseSensitivity * myDelta;
+		vertical *= myDelta;
+		horizontal *= myDelta;
+		rotY += mouseX * mouseSensitivity * myDelta;
+		rotX += mouseY * mouseSensitivity * myDelta;
 
-		rotX = Mathf.Clamp(rotX, 0f - clampAngle, clampAngle);
+		rotX = Mathf.Clamp(rotX, -clampAngle, clampAngle);
 
-		Quaternion quaternion = Quaternion.Euler(0f, rotY, 0f);
-		Quaternion quaternion2 = Quaternion.Euler(rotX, rotY, 0f);
-		base.transform.rotation = quaternion; 
-		cam.transform.rotation =  quaternion2;
-		base.transform.Translate(num2, 0f, num);
+		base.transform.rotation = Quaternion.Euler(0f, rotY, 0f);
+		cam.transform.rotation = Quaternion.Euler(rotX, rotY, 0f);
+		base.transform.Translate(horizontal, 0f, vertical);
 
 		if (Input.GetMouseButtonDown(0) && canShoot)
 		{
@@ -101,8 +99,7 @@ public class Player : MonoBehaviour
 
 	private void OnCollisionEnter()
 	{
-		Rigidbody component = base.gameObject.GetComponent<Rigidbody>();
-		component.ResetInertiaTensor();
+		base.gameObject.GetComponent<Rigidbody>().ResetInertiaTensor();
 	}
 
 	private void OnTriggerEnter()
