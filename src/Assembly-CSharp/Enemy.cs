@@ -45,8 +45,8 @@ public class Enemy : MonoBehaviour
 
 	private void lookAtPlayer()
 	{
-		Quaternion b = Quaternion.LookRotation(player.transform.position - base.transform.position);
-		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, b, Time.deltaTime * rotationDamping);
+		Quaternion targetRotation = Quaternion.LookRotation(player.transform.position - base.transform.position);
+		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, targetRotation, Time.deltaTime * rotationDamping);
 	}
 
 	private void chase()
@@ -69,16 +69,14 @@ public class Enemy : MonoBehaviour
 	{
 		shoot();
 		timer = 0f;
-		timer = 0f;
 	}
 
 	private void shoot()
 	{
-		GameObject gameObject = Object.Instantiate(bullet, bulletEmitter.transform.transform.position, bulletEmitter.transform.rotation);
+		GameObject newBullet = Object.Instantiate(bullet, bulletEmitter.transform.position, bulletEmitter.transform.rotation);
 		GameObject.Find("Player").SendMessage("playShootSound");
-		Rigidbody component = gameObject.GetComponent<Rigidbody>();
-		component.velocity = (target.transform.position - bulletEmitter.transform.position) * BulletSpeed;
-		Destroy(gameObject, 10f);
+		newBullet.GetComponent<Rigidbody>().velocity = (target.transform.position - bulletEmitter.transform.position) * BulletSpeed;
+		Destroy(newBullet, 10f);
 	}
 
 	public void Die()

@@ -12,10 +12,9 @@ public class ShootBullet : MonoBehaviour
 
 	private void shootPlayer()
 	{
-		GameObject gameObject = Object.Instantiate(bullet, bulletEmitter.transform.transform.position, bulletEmitter.transform.rotation);
+		GameObject newBullet = Object.Instantiate(bullet, bulletEmitter.transform.position, bulletEmitter.transform.rotation);
 		GameObject.Find("Player").SendMessage("playShootSound");
-		Rigidbody component = gameObject.GetComponent<Rigidbody>();
-		component.velocity = (aim.transform.position - bulletEmitter.transform.position) * BulletSpeed;
-		Destroy(gameObject, 10f);
+		newBullet.GetComponent<Rigidbody>().velocity = (aim.transform.position - bulletEmitter.transform.position) * BulletSpeed;
+		Destroy(newBullet, 10f);
 	}
 }
