@@ -8,12 +8,12 @@ public class Tutorial : MonoBehaviour
 
 	private void Activate()
 	{
-		istruction1.SetActive(value: false);
-		istruction2.SetActive(value: true);
+		istruction1.SetActive(false);
+		istruction2.SetActive(true);
 	}
 
 	private void Activate1()
 	{
-		istruction2.SetActive(value: false);
+		istruction2.SetActive(false);
 	}
 }
