@@ -99,7 +99,7 @@ public class Player : MonoBehaviour
 
 	private void OnCollisionEnter()
 	{
-		base.gameObject.GetComponent<Rigidbody>().ResetInertiaTensor();
+		GetComponent<Rigidbody>().ResetInertiaTensor();
 	}
 
 	private void OnTriggerEnter()
