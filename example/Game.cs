@@ -66,7 +66,7 @@ public static class Game
 		var text = tutorial.istruction2 = Make("Prompt2", 0f, 8f);
 		text.AddComponent<Collider>().isTrigger = true;
 		text.AddComponent<Text3D>();
-		text.SetActive(value: false);
+		text.SetActive(false);
 		Make("Trigger", 0f, 4f).AddComponent<Collider>().isTrigger = true;
 		var player = Body<Player>("Player");
 		player.gameObject.AddComponent<AudioSource>();
@@ -101,7 +101,7 @@ public static class Game
 	static GameObject Prefab<T>(string name) where T : Component, new()
 	{
 		var bullet = Body<T>(name).gameObject;
-		bullet.SetActive(value: false);
+		bullet.SetActive(false);
 		return bullet;
 	}
 }
