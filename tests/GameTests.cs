@@ -46,8 +46,11 @@ public class GameTests
 	[Fact]
 	public void TheEnemyComesOnAndItsShotRestartsTheLevel()
 	{
-		Play("NewGame", "wait 5400");
+		Play("NewGame", "wait 1");
 		var enemy = GameObject.Find("Enemy");
+		GameObject.Instantiate(enemy.GetComponent<Enemy>().bullet, new(0f, 0f, 12f), default).GetComponent<Rigidbody>().velocity = new(0f, 0f, -30f);
+		Play("wait 5400");
+		Assert.Same(enemy, GameObject.Find("Enemy"));
 		Assert.Contains("Player plays shot", sound.ToString());
 		Play("wait 1300");
 		Assert.NotSame(enemy, GameObject.Find("Enemy"));
